@@ -115,12 +115,12 @@ public class ScriptTests
 		PlatformCamera.devam = false;
 		PlatformCamera follow = MainCamera(1000);
 		Screen.currentResolution = new Resolution { width = 1600, height = 900 };
-		follow.bittiAgony = true;
 		Run(60);
 		Assert.Equal((1600, 900, true), (Screen.width, Screen.height, Screen.fullScreen));
 		Assert.True(follow.playIntro.active);
 		Assert.Equal(1000, follow.transform.position.x);
 		PlatformCamera.devam = true;
+		follow.bittiAgony = true;
 		Run(60);
 		Assert.Equal(1000, follow.transform.position.x);
 		follow = MainCamera(1000);

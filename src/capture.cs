@@ -30,6 +30,7 @@ public class capture : MonoBehaviour
 			Destroy(renderTexture);
 			byte[] bytes = default(byte[]);
 			bytes = screenShot.EncodeToPNG();
+			Destroy(screenShot);
 			// The fixed name overwrites the previous capture, and the screenshots folder must
 			// already exist.
 			File.WriteAllBytes(RuntimeServices.op_Addition(Application.dataPath, "/screenshots/screen3.png"), bytes);

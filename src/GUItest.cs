@@ -65,11 +65,11 @@ public class GUItest  : MonoBehaviour{
 		float step = 1f / timer;
 		while (i < 1f) {
 			i += step * Time.deltaTime;
-			Color xyx = guiObject.color;
+			Color color = guiObject.color;
 			// Lerp clamps i to 0..1, so the last frame's overshoot still lands on the end value.
 			// Halving caps alpha at 0.5.
-			xyx.a = Mathf.Lerp(start, end, i) * 0.5f;
-			guiObject.color = xyx;
+			color.a = Mathf.Lerp(start, end, i) * 0.5f;
+			guiObject.color = color;
 			yield return null;
 		}
 	}

@@ -15,7 +15,7 @@ public class FramesPerSecond : MonoBehaviour
 
     public FramesPerSecond ()
     {
-        this.updateInterval = (float) 0.5;
+        this.updateInterval = 0.5f;
     }
 
     public virtual void Start ()
@@ -41,10 +41,10 @@ public class FramesPerSecond : MonoBehaviour
         ++this.frames;
         // Once the interval runs out, the counter shows the average and starts a new window.
         if (!(this.timeleft > 0f)) {
-            this.guiText.text = RuntimeServices.Coerce(RuntimeServices.op_Addition("fps. ", (this.accum / ((float) this.frames)).ToString("f2")), typeof(string)) as string;
+            this.guiText.text = RuntimeServices.op_Addition("fps. ", (this.accum / this.frames).ToString("f2"));
             this.guiText.material.color = Color.black;
             this.timeleft = this.updateInterval;
-            this.accum = (float) 0;
+            this.accum = 0f;
             this.frames = 0;
         }
     }

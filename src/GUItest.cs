@@ -57,8 +57,8 @@ public class GUItest  : MonoBehaviour{
 	
 	
 	public virtual IEnumerator FadeGUITexture (GUITexture guiObject, float timer, Fade fadeType ) {
-		float start = ((fadeType != Fade.In) ? ((float)1) : ((float)0));
-		float end = ((fadeType != Fade.In) ? ((float)0) : ((float)1));
+		float start = ((fadeType != Fade.In) ? 1f : 0f);
+		float end = ((fadeType != Fade.In) ? 0f : 1f);
 		float i = 0;
 		// A timer of 0 gives an infinite step, so the fade ends on its first frame. With fadeTime
 		// 1 at 60 fps it takes about 60 frames.

@@ -45,7 +45,7 @@ public class konami : MonoBehaviour
             ++this.currentPos;
             // This is true only after all ten keys have matched in order. The position then resets
             // so that the sequence can be entered again.
-            if (((int) (this.currentPos + 1)) > Extensions.get_length(this.konamiCode)) {
+            if (this.currentPos + 1 > Extensions.get_length(this.konamiCode)) {
                 this.inKonami = true;
                 this.currentPos = 0;
             }

@@ -1,6 +1,5 @@
 // A small replacement for Boo's runtime, which no registry serves: only what the scripts,
 // compiled from UnityScript, call.
-using System;
 using System.Collections;
 
 namespace Boo.Lang
@@ -14,11 +13,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static object Coerce(object value, Type toType)
-		{
-			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-		}
-
 		public static string op_Addition(string lhs, string rhs)
 		{
 			return lhs + rhs;

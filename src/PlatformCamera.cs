@@ -44,9 +44,8 @@ public class PlatformCamera : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool finished = true;
 		// The camera holds still until devam is set, and holds again whenever bittiAgony is true.
-		if (!devam || bittiAgony == finished)
+		if (!devam || bittiAgony)
 		{
 			return;
 		}
@@ -54,53 +53,37 @@ public class PlatformCamera : MonoBehaviour
 		// 1311 wins before any other range.
 		if (transform.position.x >= 1311)
 		{
-			float heroX = default(float);
-			heroX = Hero.position.x;
 			Vector3 position = default(Vector3);
-			Vector3 newPosition = default(Vector3);
 			position = transform.position;
 			// Snapping x to the hero first leaves the lerp to ease only y and z.
-			position.x = heroX;
-			newPosition = position;
-			transform.position = newPosition;
+			position.x = Hero.position.x;
+			transform.position = position;
 			// The lerp factor is deltaTime * smooth: at 60 fps with smooth 3, about 5% of the
 			// remaining gap closes each frame.
 			transform.position = Vector3.Lerp(transform.position, new Vector3(Hero.position.x, (Hero.position.y + 1), 17.6f), (Time.deltaTime * smooth));
 		}
 		else if (transform.position.x < 1048 || (transform.position.x >= 1240 && transform.position.x <= 1254))
 		{
-			float heroX = default(float);
-			heroX = Hero.position.x;
 			Vector3 position = default(Vector3);
-			Vector3 newPosition = default(Vector3);
 			position = transform.position;
-			position.x = heroX;
-			newPosition = position;
-			transform.position = newPosition;
+			position.x = Hero.position.x;
+			transform.position = position;
 			transform.position = Vector3.Lerp(transform.position, new Vector3(Hero.position.x, (Hero.position.y + 1), 17.6f), (Time.deltaTime * smooth));
 		}
 		else if (transform.position.x >= 1097 && transform.position.x <= 1112 && !depremSonrasi.active)
 		{
-			float heroX = default(float);
-			heroX = Hero.position.x;
 			Vector3 position = default(Vector3);
-			Vector3 newPosition = default(Vector3);
 			position = transform.position;
-			position.x = heroX;
-			newPosition = position;
-			transform.position = newPosition;
+			position.x = Hero.position.x;
+			transform.position = position;
 			transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, (Hero.position.y + 2), 21), (Time.deltaTime * smooth));
 		}
 		else
 		{
-			float heroX = default(float);
-			heroX = Hero.position.x;
 			Vector3 position = default(Vector3);
-			Vector3 newPosition = default(Vector3);
 			position = transform.position;
-			position.x = heroX;
-			newPosition = position;
-			transform.position = newPosition;
+			position.x = Hero.position.x;
+			transform.position = position;
 			transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, (Hero.position.y + 2), 19), (Time.deltaTime * smooth));
 		}
 	}

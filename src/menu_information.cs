@@ -11,12 +11,11 @@ public class menu_information : MonoBehaviour
 
     public virtual void Start ()
     {
-        GameObject gameObject = this.gameObject;
         Hash hash = new Hash();
         // An alpha of 0 over a time of 0 makes the object fully transparent as soon as it starts.
         hash.Add("alpha", 0);
         hash.Add("time", 0);
-        iTween.FadeTo(gameObject, hash);
+        iTween.FadeTo(this.gameObject, hash);
     }
 
     public virtual void Main ()

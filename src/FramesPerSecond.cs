@@ -27,9 +27,7 @@ public class FramesPerSecond : MonoBehaviour
             this.enabled = false;
             return;
         }
-        {
-            this.timeleft = this.updateInterval;
-        }
+        this.timeleft = this.updateInterval;
     }
 
     public virtual void Update ()
